@@ -313,13 +313,13 @@ namespace PriraVik.Gsm.AdminService.Entities
 
             if (cdt.CompExtension.Length > 0)
             {
-                // Uses the untrimmed CompId, unlike Id above, and adds the dot itself. For example
-                // "ABC" with extension "EXE" gives "ABC.EXE".
-                FileName = cdt.CompId + "." + cdt.CompExtension;
+                // Uses the trimmed Id above and adds the dot itself. For example "ABC" with
+                // extension "EXE" gives "ABC.EXE".
+                FileName = Id + "." + cdt.CompExtension;
             }
             else
             {
-                FileName = cdt.CompId + ResolveFileExtension( cdt.CompId, PackageType );
+                FileName = Id + ResolveFileExtension( Id, PackageType );
             }
 
             return success;

@@ -308,11 +308,15 @@ namespace PriraVik.Gsm.AdminService.Entities
             Id = input.CompId.Trim();
             MeterNumber = input.MeterNumber.Trim();
             RequestType = input.DirReqReply.Trim();
-            // Only an exact "DISKETTE" maps to FixedMedia. Everything else, including "WEB",
-            // becomes Delta, so Web does not round-trip through GetCompDir.
+            // Only an exact "DISKETTE" maps to FixedMedia and "WEB" to Web. Everything else
+            // becomes Delta.
             if (input.SoftwareInstallMethod == "DISKETTE")
             {
                 InstallSource = SoftwareInstallSource.FixedMedia;
+            }
+            else if (input.SoftwareInstallMethod == "WEB")
+            {
+                InstallSource = SoftwareInstallSource.Web;
             }
             else
             {

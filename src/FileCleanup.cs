@@ -1,6 +1,7 @@
 using System;
 
 using System.IO;
+using System.Xml.Serialization;
 
 namespace PriraVik.Gsm.AdminService.Entities 
 {
@@ -33,11 +34,16 @@ namespace PriraVik.Gsm.AdminService.Entities
 
 
         /// <summary>
-        /// This constructor leaves every field at its type default, not the defaults above: empty
-        /// pattern as null, age 0, root DataFileLocs.
+        /// Reads the rule from the XML that XmlSerializer writes for this class. An element that
+        /// is absent keeps the default above.
         /// </summary>
         public FileCleanup(string xmlString)
         {
+            FileCleanup rule = (FileCleanup)new XmlSerializer( typeof( FileCleanup ) ).Deserialize( new StringReader( xmlString ) );
+            _relativePath = rule._relativePath;
+            _filePattern = rule._filePattern;
+            _age = rule._age;
+            _rootLocation = rule._rootLocation;
         }
 
 

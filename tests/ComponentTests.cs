@@ -62,6 +62,8 @@ namespace PriraVik.Gsm.AdminService.Entities.Tests
         [InlineData( "B100", "I", "", "B100.tbl" )]
         [InlineData( "B100", "C", "", "B100" )]
         [InlineData( "E100", "A", "DAT", "E100.DAT" )]
+        [InlineData( "E1234   ", "A", "", "E1234.EXE" )]
+        [InlineData( "E1234   ", "A", "DAT", "E1234.DAT" )]
         public void FileNameTakesRecordOrResolvedExtension( string id, string type, string extension, string fileName )
         {
             Assert.Equal( fileName, new DsmsComponent( Record( id, type, extension ) ).FileName );

@@ -65,6 +65,7 @@ namespace PriraVik.Gsm.AdminService.Entities.Tests
         [Theory]
         [InlineData( "DISKETTE", DsmsProfile.SoftwareInstallSource.FixedMedia )]
         [InlineData( "SYSTEM", DsmsProfile.SoftwareInstallSource.Delta )]
+        [InlineData( "WEB", DsmsProfile.SoftwareInstallSource.Web )]
         [InlineData( "diskette", DsmsProfile.SoftwareInstallSource.Delta )]
         public void ReadsInstallMethodString( string method, DsmsProfile.SoftwareInstallSource source )
         {
