@@ -14,8 +14,8 @@ namespace PriraVik.Gsm.AdminService.Entities
         public static void MakeUserImpersonator()
         {
             // Impersonate the logged in user
-            ConfigManager configmgr = default(ConfigManager);
-            string keyValue = default(string);
+            ConfigManager configmgr = null;
+            string keyValue = null;
             try
             {
                 configmgr = new ConfigManager();
@@ -25,12 +25,12 @@ namespace PriraVik.Gsm.AdminService.Entities
                 // and is swallowed below, so impersonation is skipped.
                 if (WindowsIdentity.GetCurrent().IsSystem && Convert.ToBoolean(keyValue))
                 {
-                    IntPtr _logonUserToken;
+                    IntPtr logonUserToken;
                     int sessionID = VistaTools.WTSGetActiveConsoleSessionId();
-                    VistaTools.WTSQueryUserToken(sessionID, out _logonUserToken);
+                    VistaTools.WTSQueryUserToken(sessionID, out logonUserToken);
                     // The returned context is discarded, so this impersonation is never undone
                     // here.
-                    WindowsIdentity.Impersonate(_logonUserToken);
+                    WindowsIdentity.Impersonate(logonUserToken);
                 }
 
             }
