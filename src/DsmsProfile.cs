@@ -205,10 +205,10 @@ namespace PriraVik.Gsm.AdminService.Entities
             {
                 foreach (DsmsComponent c in _componentList)
                 {
-                    // The ".EXE" match is case-sensitive and may match anywhere in the name,
-                    // unlike AdminFileInfo, which uses EndsWith ignoring case.
+                    // The ".EXE" match ignores case, as AdminFileInfo does, and may match
+                    // anywhere in the name.
                     if (c.PackageType == DsmsComponent.DownloadType.Software
-                        && c.FileName.Contains(".EXE"))
+                        && c.FileName.IndexOf(".EXE", StringComparison.CurrentCultureIgnoreCase) >= 0)
                     {
                         comp = c;
                         return true;
@@ -219,7 +219,7 @@ namespace PriraVik.Gsm.AdminService.Entities
             {
                 foreach (DsmsComponent c in _componentList)
                 {
-                    if (c.PackageName == pkgName && c.FileName.Contains(".EXE")
+                    if (c.PackageName == pkgName && c.FileName.IndexOf(".EXE", StringComparison.CurrentCultureIgnoreCase) >= 0
                         && c.PackageType == DsmsComponent.DownloadType.Software)
                     {
                         comp = c;

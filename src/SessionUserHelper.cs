@@ -31,6 +31,7 @@ namespace PriraVik.Gsm.AdminService.Entities
                     // The returned context is discarded, so this impersonation is never undone
                     // here.
                     WindowsIdentity.Impersonate(logonUserToken);
+                    VistaTools.CloseHandle(logonUserToken);
                 }
 
             }
